@@ -74,11 +74,17 @@ public abstract class Play
 	{
 		foreach (GameObject note in Engine.Objects())
 		{
-			if (note.name.Contains("Cash") && note.transform.position.x < 3)
+			if (Handed(note))
 			{
 				Host.Drag(note.name, 3, -1);
 			}
 		}
+	}
+
+	/// <summary>A note that the customer has handed over.</summary>
+	protected static bool Handed(GameObject note)
+	{
+		return (note.tag == "10" || note.tag == "50" || note.tag == "100") && note.transform.position.x < 3;
 	}
 
 	/// <summary>Hands over the change, largest coins first.</summary>
