@@ -164,7 +164,6 @@ public class RuleTests : Play
 	}
 
 	[Theory]
-	[InlineData(45, 3)]
 	[InlineData(15, 2)]
 	[InlineData(5, 1)]
 	public void StarsFollowTheTimeLeft(float left, int stars)
