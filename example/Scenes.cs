@@ -39,7 +39,10 @@ public static class Scenes
 		for (int i = 0; i < 5; i++)
 		{
 			shops[i] = Button("Shop" + (i + 1), -4 + 2 * i, 1.5f, root, "Select_Shop", i + 1).gameObject;
-			shops[i].GetComponent<tk2dSprite>().color = Grey;
+			if (i > 0)
+			{
+				shops[i].GetComponent<tk2dSprite>().color = Grey;
+			}
 			shops[i].transform.localScale = new Vector3(0, 0, 0);
 		}
 		street.Shop1 = shops[0];

@@ -65,8 +65,10 @@ public class Drag : MonoBehaviour
 
                                 gameObject.GetComponent<Renderer>().sortingOrder = 6;
                                 // Removing Drag stops further drag frames from re-entering this
-                                // drop logic while the item tweens into the bag.
+                                // drop logic while the item tweens into the bag. OnMouseUp then
+                                // never runs, so the cursor is shown again here.
                                 Destroy(gameObject.GetComponent<Drag>());
+                                Cursor.visible = true;
                                 iTween.MoveTo(GameObject.Find("Indicator"), iTween.Hash("x", -8.2377f, "y", -2.077f, "time", 0.5f, "easetype", iTween.EaseType.linear));
                                 GameManager.Instance.Amount_Check = true;
                                 GameManager.Instance.Click_Level = false;
@@ -128,7 +130,9 @@ public class Drag : MonoBehaviour
                                     GameManager.Instance.Put_in_Couter = false;
                                 }
                                 // Destroy takes effect at frame end, so the sound and the tween
-                                // started above still run this frame.
+                                // started above still run this frame. OnMouseUp never runs for a
+                                // destroyed note, so the cursor is shown again here.
+                                Cursor.visible = true;
                                 Destroy(gameObject);
                                 GameObject.Find("Cash_Sound").GetComponent<AudioSource>().Play();
                             }
@@ -177,9 +181,9 @@ public class Drag : MonoBehaviour
                                     GameManager.Instance.Returned_Amount = 2;
                                 }
                                 // A coin larger than the change still owed is refused: it keeps
-                                // its Drag and springs back on release, though the cash sound
-                                // still plays. For example, with 3 owed a 5 coin is rejected while
-                                // a 2 coin leaves 1.
+                                // its Drag and springs back on release, and no cash sound plays.
+                                // For example, with 3 owed a 5 coin is rejected while a 2 coin
+                                // leaves 1.
                                 if (GameManager.Instance.Returned_Amount <= GameManager.Instance.Val1_assign)
                                 {
                                     GameManager.Instance.Val1_assign = GameManager.Instance.Val1_assign - GameManager.Instance.Returned_Amount;
@@ -216,6 +220,7 @@ public class Drag : MonoBehaviour
                                     }
 
                                     Destroy(gameObject.GetComponent<Drag>());
+                                    Cursor.visible = true;
                                     iTween.MoveTo(gameObject, iTween.Hash("x", 1.810494f, "y", 1.185447f, "time", 0.5f, "easetype", iTween.EaseType.spring));
                                     gameObject.GetComponent<Renderer>().sortingOrder = 3;
                                     // Zero means the exact change has been handed over; this
@@ -244,8 +249,8 @@ public class Drag : MonoBehaviour
                                             GameObject.Find("Thank_Sound2").GetComponent<AudioSource>().Play();
                                         }
                                     }
+                                    GameObject.Find("Cash_Sound").GetComponent<AudioSource>().Play();
                                 }
-                                GameObject.Find("Cash_Sound").GetComponent<AudioSource>().Play();
                             }
                         }
                     }
@@ -268,6 +273,7 @@ public class Drag : MonoBehaviour
                         {
                             gameObject.transform.parent = GameObject.Find("Boy").transform;
                             Destroy(gameObject.GetComponent<Drag>());
+                            Cursor.visible = true;
                             gameObject.GetComponent<Renderer>().sortingOrder = 3;
                             iTween.MoveTo(gameObject, iTween.Hash("x", 2.06f, "y", 0.27f, "time", 0.5f, "easetype", iTween.EaseType.spring));
 

@@ -128,17 +128,17 @@ public class Get_Star : MonoBehaviour {
 	public IEnumerator Assign_Starts () {
 
 		yield return new WaitForSeconds (1f);
-		// The bounds are strict. A remaining time of exactly 70, 20 or 10, anything at or above
-		// 70, and anything at or below 0 match no branch, so "Assign_Stars" keeps whatever value
-		// an earlier run stored. For example, 45 gives 3 stars, 15 gives 2 and 5 gives 1.
-		if (GameManager.Instance.Remianning_Time < 70 && GameManager.Instance.Remianning_Time > 20) {
+		// Every run writes "Assign_Stars": more than 20 seconds left gives 3 stars, more than 10
+		// gives 2, and anything less gives 1. For example, 45 gives 3 stars, 15 gives 2 and 5
+		// gives 1.
+		if (GameManager.Instance.Remianning_Time > 20) {
 			PlayerPrefs.SetInt ("Assign_Stars", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time < 20 && GameManager.Instance.Remianning_Time > 10) {
+		else if (GameManager.Instance.Remianning_Time > 10) {
 			Debug.Log ("Working in 2 stars");
 			PlayerPrefs.SetInt ("Assign_Stars", 2);
 		}
-		else if (GameManager.Instance.Remianning_Time < 10 && GameManager.Instance.Remianning_Time > 0) {
+		else {
 			Debug.Log ("Working in 1 stars");
 			PlayerPrefs.SetInt ("Assign_Stars", 1);
 		} 
@@ -200,12 +200,12 @@ public class Get_Star : MonoBehaviour {
 			// count, ShowStars1 and TotalScore untouched.
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star")) {
 				PlayerPrefs.SetInt ("Contained_Star", PlayerPrefs.GetInt ("Assign_Stars"));
-				// ShowStars1 becomes the new best minus its previous value, and TotalScore then
-				// grows by exactly that difference. For example, if ShowStars1 was 1 and the new
-				// best is 3, ShowStars1 becomes 2 and TotalScore gains 2. This depends on running
-				// after the SetInt above and before the TotalScore line below.
-				PlayerPrefs.SetInt ("ShowStars1", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars1"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars1"));
+				// TotalScore grows by the new best minus the stars already counted in ShowStars1,
+				// which then holds the new best. For example, if ShowStars1 was 1 and the new best
+				// is 3, TotalScore gains 2 and ShowStars1 becomes 3. This depends on running the
+				// TotalScore line before the ShowStars1 line below it.
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars1"));
+				PlayerPrefs.SetInt ("ShowStars1", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star"); i++) {
 					// This expects scene objects named "S1", "S2" and so on, up to the new best.
 					// GameObject.Find returns null for a missing or inactive object, and calling
@@ -218,8 +218,8 @@ public class Get_Star : MonoBehaviour {
 		case 2:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star2")) {
 				PlayerPrefs.SetInt ("Contained_Star2", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars2", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars2"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars2"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars2"));
+				PlayerPrefs.SetInt ("ShowStars2", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star2"); i++) {
 					// Star objects for levels 2 to 5 use the prefix "S<level>_", unlike level 1,
 					// which uses plain "S".
@@ -230,8 +230,8 @@ public class Get_Star : MonoBehaviour {
 		case 3:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star3")) {
 				PlayerPrefs.SetInt ("Contained_Star3", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars3", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars3"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars3"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars3"));
+				PlayerPrefs.SetInt ("ShowStars3", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star3"); i++) {
 					GameObject.Find ("S3_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -240,8 +240,8 @@ public class Get_Star : MonoBehaviour {
 		case 4:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star4")) {
 				PlayerPrefs.SetInt ("Contained_Star4", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars4", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars4"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars4"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars4"));
+				PlayerPrefs.SetInt ("ShowStars4", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star4"); i++) {
 					GameObject.Find ("S4_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -250,8 +250,8 @@ public class Get_Star : MonoBehaviour {
 		case 5:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star5")) {
 				PlayerPrefs.SetInt ("Contained_Star5", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars5", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars5"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars5"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars5"));
+				PlayerPrefs.SetInt ("ShowStars5", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star5"); i++) {
 					GameObject.Find ("S5_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -272,8 +272,8 @@ public class Get_Star : MonoBehaviour {
 		case 1:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star")) {
 				PlayerPrefs.SetInt ("Contained_Star", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars1", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars1"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars1"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars1"));
+				PlayerPrefs.SetInt ("ShowStars1", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star"); i++) {
 					GameObject.Find ("S" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -283,8 +283,8 @@ public class Get_Star : MonoBehaviour {
 		case 2:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star2")) {
 				PlayerPrefs.SetInt ("Contained_Star2", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars2", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars2"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars2"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars2"));
+				PlayerPrefs.SetInt ("ShowStars2", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star2"); i++) {
 					GameObject.Find ("S2_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -293,8 +293,8 @@ public class Get_Star : MonoBehaviour {
 		case 3:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star3")) {
 				PlayerPrefs.SetInt ("Contained_Star3", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars3", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars3"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars3"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars3"));
+				PlayerPrefs.SetInt ("ShowStars3", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star3"); i++) {
 					GameObject.Find ("S3_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -303,8 +303,8 @@ public class Get_Star : MonoBehaviour {
 		case 4:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star4")) {
 				PlayerPrefs.SetInt ("Contained_Star4", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars4", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars4"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars4"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars4"));
+				PlayerPrefs.SetInt ("ShowStars4", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star4"); i++) {
 					GameObject.Find ("S4_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -313,8 +313,8 @@ public class Get_Star : MonoBehaviour {
 		case 5:
 			if (PlayerPrefs.GetInt ("Assign_Stars") > PlayerPrefs.GetInt ("Contained_Star5")) {
 				PlayerPrefs.SetInt ("Contained_Star5", PlayerPrefs.GetInt ("Assign_Stars"));
-				PlayerPrefs.SetInt ("ShowStars5", PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars5"));
-				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("ShowStars5"));
+				PlayerPrefs.SetInt ("TotalScore", PlayerPrefs.GetInt ("TotalScore") + PlayerPrefs.GetInt ("Assign_Stars") - PlayerPrefs.GetInt ("ShowStars5"));
+				PlayerPrefs.SetInt ("ShowStars5", PlayerPrefs.GetInt ("Assign_Stars"));
 				for (int i = 1; i <= PlayerPrefs.GetInt ("Contained_Star5"); i++) {
 					GameObject.Find ("S5_" + i).GetComponent<tk2dSprite> ().SetSprite ("star-1");
 				}

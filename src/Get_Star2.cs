@@ -161,18 +161,18 @@ public class Get_Star2 : MonoBehaviour
 	public IEnumerator Assign_Starts()
 	{
 		yield return new WaitForSeconds(1f);
-		// Bounds are strict, so exactly 70, 20, 10 or 0 seconds, or any value of 70 or more,
-		// matches no band. Then nothing is written and the key keeps whatever was stored before.
-		if (GameManager.Instance.Remianning_Time < 70f && GameManager.Instance.Remianning_Time > 20f)
+		// More than 20 seconds gives 3 stars, more than 10 gives 2 and anything less gives 1, so
+		// every run writes the key.
+		if (GameManager.Instance.Remianning_Time > 20f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level2", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time < 20f && GameManager.Instance.Remianning_Time > 10f)
+		else if (GameManager.Instance.Remianning_Time > 10f)
 		{
 			Debug.Log("Working in 2 stars");
 			PlayerPrefs.SetInt("Assign_Stars_level2", 2);
 		}
-		else if (GameManager.Instance.Remianning_Time < 10f && GameManager.Instance.Remianning_Time > 0f)
+		else
 		{
 			Debug.Log("Working in 1 stars");
 			PlayerPrefs.SetInt("Assign_Stars_level2", 1);
@@ -230,11 +230,11 @@ public class Get_Star2 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level2") > PlayerPrefs.GetInt("Contained_Star_1"))
 			{
 				PlayerPrefs.SetInt("Contained_Star_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				// The ShowStars key holds the stars already counted toward the total. It is set to
-				// the new count minus that value, and that difference is added to the total.
-				// Example: a stored 1 and a new 3 store 2 and add 2 to the total.
-				PlayerPrefs.SetInt("ShowStars1_1", PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars1_1"));
-				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("ShowStars1_1"));
+				// The ShowStars key holds the stars already counted toward the total. The new count
+				// minus that value is added to the total, then the key takes the new count.
+				// Example: a stored 1 and a new 3 add 2 to the total and store 3.
+				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars1_1"));
+				PlayerPrefs.SetInt("ShowStars1_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				// Menu stars are found by object name, so every name from 1 up to the new count
 				// must exist in the scene, or GetComponent runs on null.
 				for (int k = 1; k <= PlayerPrefs.GetInt("Contained_Star_1"); k++)
@@ -248,8 +248,8 @@ public class Get_Star2 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level2") > PlayerPrefs.GetInt("Contained_Star2_2"))
 			{
 				PlayerPrefs.SetInt("Contained_Star2_2", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				PlayerPrefs.SetInt("ShowStars2_2", PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars2_2"));
-				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("ShowStars2_2"));
+				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars2_2"));
+				PlayerPrefs.SetInt("ShowStars2_2", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				for (int l = 1; l <= PlayerPrefs.GetInt("Contained_Star2_2"); l++)
 				{
 					GameObject.Find("S22_" + l).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -260,8 +260,8 @@ public class Get_Star2 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level2") > PlayerPrefs.GetInt("Contained_Star3_1"))
 			{
 				PlayerPrefs.SetInt("Contained_Star3_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				PlayerPrefs.SetInt("ShowStars3_3", PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars3_3"));
-				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("ShowStars3_3"));
+				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars3_3"));
+				PlayerPrefs.SetInt("ShowStars3_3", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				for (int m = 1; m <= PlayerPrefs.GetInt("Contained_Star3_1"); m++)
 				{
 					GameObject.Find("S32_" + m).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -272,8 +272,8 @@ public class Get_Star2 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level2") > PlayerPrefs.GetInt("Contained_Star4_1"))
 			{
 				PlayerPrefs.SetInt("Contained_Star4_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				PlayerPrefs.SetInt("ShowStars4_1", PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars4_1"));
-				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("ShowStars4_1"));
+				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars4_1"));
+				PlayerPrefs.SetInt("ShowStars4_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star4_1"); i++)
 				{
 					GameObject.Find("S42_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -284,8 +284,8 @@ public class Get_Star2 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level2") > PlayerPrefs.GetInt("Contained_Star5_1"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				PlayerPrefs.SetInt("ShowStars5_1", PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars5_1"));
-				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("ShowStars5_1"));
+				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars5_1"));
+				PlayerPrefs.SetInt("ShowStars5_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				for (int j = 1; j <= PlayerPrefs.GetInt("Contained_Star5_1"); j++)
 				{
 					GameObject.Find("S52_" + j).GetComponent<tk2dSprite>().SetSprite("star-1");

@@ -161,18 +161,17 @@ public class Get_Star5 : MonoBehaviour
 	public IEnumerator Assign_Starts()
 	{
 		yield return new WaitForSeconds(1f);
-		// Bands are 3 stars above 20 and below 70, 2 above 10 and below 20, and 1 above 0 and
-		// below 10. Exact edges and 70 or more write nothing, leaving the previous value in
+		// Bands are 3 stars above 20, 2 above 10, and 1 for anything less, so every run writes
 		// "Assign_Stars_level3".
-		if (GameManager.Instance.Remianning_Time < 70f && GameManager.Instance.Remianning_Time > 20f)
+		if (GameManager.Instance.Remianning_Time > 20f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level3", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time < 20f && GameManager.Instance.Remianning_Time > 10f)
+		else if (GameManager.Instance.Remianning_Time > 10f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level3", 2);
 		}
-		else if (GameManager.Instance.Remianning_Time < 10f && GameManager.Instance.Remianning_Time > 0f)
+		else
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level3", 1);
 		}
@@ -226,10 +225,11 @@ public class Get_Star5 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level3") > PlayerPrefs.GetInt("Contained_Star5_11"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_11", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				// The difference between the new count and the stars already counted goes into the
-				// ShowStars key and is added to the total. Example: a stored 2 and a new 3 add 1.
-				PlayerPrefs.SetInt("ShowStars5_11", PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_11"));
-				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("ShowStars5_11"));
+				// The difference between the new count and the stars already counted in the
+				// ShowStars key is added to the total, and the key then holds the new count.
+				// Example: a stored 2 and a new 3 add 1.
+				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_11"));
+				PlayerPrefs.SetInt("ShowStars5_11", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				// Level 1 icons are named S1, S2, S3, with no level prefix. The other cases use
 				// "S2_", "S3_" and so on. A missing name throws when GetComponent is called.
 				for (int k = 1; k <= PlayerPrefs.GetInt("Contained_Star5_11"); k++)
@@ -242,8 +242,8 @@ public class Get_Star5 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level3") > PlayerPrefs.GetInt("Contained_Star5_2"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_2", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				PlayerPrefs.SetInt("ShowStars5_2", PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_2"));
-				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("ShowStars5_2"));
+				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_2"));
+				PlayerPrefs.SetInt("ShowStars5_2", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				for (int l = 1; l <= PlayerPrefs.GetInt("Contained_Star5_2"); l++)
 				{
 					GameObject.Find("S2_" + l).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -254,8 +254,8 @@ public class Get_Star5 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level3") > PlayerPrefs.GetInt("Contained_Star5_3"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_3", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				PlayerPrefs.SetInt("ShowStars5_3", PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_3"));
-				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("ShowStars5_3"));
+				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_3"));
+				PlayerPrefs.SetInt("ShowStars5_3", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				for (int m = 1; m <= PlayerPrefs.GetInt("Contained_Star5_3"); m++)
 				{
 					GameObject.Find("S3_" + m).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -266,8 +266,8 @@ public class Get_Star5 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level3") > PlayerPrefs.GetInt("Contained_Star5_4"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_4", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				PlayerPrefs.SetInt("ShowStars5_4", PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_4"));
-				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("ShowStars5_4"));
+				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_4"));
+				PlayerPrefs.SetInt("ShowStars5_4", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_4"); i++)
 				{
 					GameObject.Find("S4_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
@@ -278,8 +278,8 @@ public class Get_Star5 : MonoBehaviour
 			if (PlayerPrefs.GetInt("Assign_Stars_level3") > PlayerPrefs.GetInt("Contained_Star5_5"))
 			{
 				PlayerPrefs.SetInt("Contained_Star5_5", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				PlayerPrefs.SetInt("ShowStars5_5", PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_5"));
-				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("ShowStars5_5"));
+				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_5"));
+				PlayerPrefs.SetInt("ShowStars5_5", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				for (int j = 1; j <= PlayerPrefs.GetInt("Contained_Star5_5"); j++)
 				{
 					GameObject.Find("S5_" + j).GetComponent<tk2dSprite>().SetSprite("star-1");

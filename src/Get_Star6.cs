@@ -144,13 +144,12 @@ public class Get_Star6 : MonoBehaviour {
 	public IEnumerator Assign_Starts ()
 	{
 		yield return new WaitForSeconds (1f);
-		// Bounds are exclusive: 20 < t < 70 gives 3, 10 < t < 20 gives 2, 0 < t < 10 gives 1. Any
-		// other time writes nothing, so the key keeps its value from an earlier run.
-		if (GameManager.Instance.Remianning_Time < 70f && GameManager.Instance.Remianning_Time > 20f) {
+		// t > 20 gives 3, t > 10 gives 2, any other time gives 1, so every run writes the key.
+		if (GameManager.Instance.Remianning_Time > 20f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 3);
-		} else if (GameManager.Instance.Remianning_Time < 20f && GameManager.Instance.Remianning_Time > 10f) {
+		} else if (GameManager.Instance.Remianning_Time > 10f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 2);
-		} else if (GameManager.Instance.Remianning_Time < 10f && GameManager.Instance.Remianning_Time > 0f) {
+		} else {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 1);
 		}
 		yield return new WaitForSeconds (0.5f);
@@ -203,11 +202,11 @@ public class Get_Star6 : MonoBehaviour {
 		case 1:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level4") > PlayerPrefs.GetInt ("Contained_Star6_1")) {
 				PlayerPrefs.SetInt ("Contained_Star6_1", PlayerPrefs.GetInt ("Assign_Stars_level4"));
-				// ShowStars6_N becomes the new count minus its own earlier value, and that amount
-				// is added to the world total. Example: a first win with 2 stars turns 0 into 2
-				// and adds 2 to the total.
-				PlayerPrefs.SetInt ("ShowStars6_1", PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_1"));
-				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("ShowStars6_1"));
+				// The new count minus ShowStars6_N, the stars already counted, is added to the
+				// world total, and ShowStars6_N then holds the new count. Example: a first win with
+				// 2 stars adds 2 to the total and turns 0 into 2.
+				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_1"));
+				PlayerPrefs.SetInt ("ShowStars6_1", PlayerPrefs.GetInt ("Assign_Stars_level4"));
 				// Relights the stars by scene object name: "S1" to "S3" for level 1, "S2_1" to
 				// "S2_3" for level 2, and so on. These objects must exist and be active.
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star6_1"); i++) {
@@ -218,8 +217,8 @@ public class Get_Star6 : MonoBehaviour {
 		case 2:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level4") > PlayerPrefs.GetInt ("Contained_Star6_2")) {
 				PlayerPrefs.SetInt ("Contained_Star6_2", PlayerPrefs.GetInt ("Assign_Stars_level4"));
-				PlayerPrefs.SetInt ("ShowStars6_2", PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_2"));
-				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("ShowStars6_2"));
+				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_2"));
+				PlayerPrefs.SetInt ("ShowStars6_2", PlayerPrefs.GetInt ("Assign_Stars_level4"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star6_2"); i++) {
 					GameObject.Find ("S2_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -228,8 +227,8 @@ public class Get_Star6 : MonoBehaviour {
 		case 3:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level4") > PlayerPrefs.GetInt ("Contained_Star6_3")) {
 				PlayerPrefs.SetInt ("Contained_Star6_3", PlayerPrefs.GetInt ("Assign_Stars_level4"));
-				PlayerPrefs.SetInt ("ShowStars6_3", PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_3"));
-				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("ShowStars6_3"));
+				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_3"));
+				PlayerPrefs.SetInt ("ShowStars6_3", PlayerPrefs.GetInt ("Assign_Stars_level4"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star6_3"); i++) {
 					GameObject.Find ("S3_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -238,8 +237,8 @@ public class Get_Star6 : MonoBehaviour {
 		case 4:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level4") > PlayerPrefs.GetInt ("Contained_Star6_4")) {
 				PlayerPrefs.SetInt ("Contained_Star6_4", PlayerPrefs.GetInt ("Assign_Stars_level4"));
-				PlayerPrefs.SetInt ("ShowStars6_4", PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_4"));
-				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("ShowStars6_4"));
+				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_4"));
+				PlayerPrefs.SetInt ("ShowStars6_4", PlayerPrefs.GetInt ("Assign_Stars_level4"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star6_4"); i++) {
 					GameObject.Find ("S4_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -248,8 +247,8 @@ public class Get_Star6 : MonoBehaviour {
 		case 5:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level4") > PlayerPrefs.GetInt ("Contained_Star6_5")) {
 				PlayerPrefs.SetInt ("Contained_Star6_5", PlayerPrefs.GetInt ("Assign_Stars_level4"));
-				PlayerPrefs.SetInt ("ShowStars6_5", PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_5"));
-				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("ShowStars6_5"));
+				PlayerPrefs.SetInt ("TotalScore_4", PlayerPrefs.GetInt ("TotalScore_4") + PlayerPrefs.GetInt ("Assign_Stars_level4") - PlayerPrefs.GetInt ("ShowStars6_5"));
+				PlayerPrefs.SetInt ("ShowStars6_5", PlayerPrefs.GetInt ("Assign_Stars_level4"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star6_5"); i++) {
 					GameObject.Find ("S5_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}

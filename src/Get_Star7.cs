@@ -161,13 +161,12 @@ public class Get_Star7 : MonoBehaviour
 	public IEnumerator Assign_Starts () 
 	{
 		yield return new WaitForSeconds (1f);
-		// Bounds are exclusive: 20 < t < 70 gives 3, 10 < t < 20 gives 2, 0 < t < 10 gives 1. Any
-		// other time writes nothing, so the key keeps its value from an earlier run.
-		if (GameManager.Instance.Remianning_Time < 70f && GameManager.Instance.Remianning_Time > 20f) {
+		// t > 20 gives 3, t > 10 gives 2, any other time gives 1, so every run writes the key.
+		if (GameManager.Instance.Remianning_Time > 20f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level5", 3);
-		} else if (GameManager.Instance.Remianning_Time < 20f && GameManager.Instance.Remianning_Time > 10f) {
+		} else if (GameManager.Instance.Remianning_Time > 10f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level5", 2);
-		} else if (GameManager.Instance.Remianning_Time < 10f && GameManager.Instance.Remianning_Time > 0f) {
+		} else {
 			PlayerPrefs.SetInt ("Assign_Stars_level5", 1);
 		}
 		yield return new WaitForSeconds (0.5f);
@@ -220,11 +219,11 @@ public class Get_Star7 : MonoBehaviour
 		case 1:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level5") > PlayerPrefs.GetInt ("Contained_Star7_1")) {
 				PlayerPrefs.SetInt ("Contained_Star7_1", PlayerPrefs.GetInt ("Assign_Stars_level5"));
-				// ShowStars7_N becomes the new count minus its own earlier value, and that amount
-				// is added to the world total. Example: a first win with 2 stars turns 0 into 2
-				// and adds 2 to the total.
-				PlayerPrefs.SetInt ("ShowStars7_1", PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_1"));
-				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("ShowStars7_1"));
+				// The new count minus ShowStars7_N, the stars already counted, is added to the
+				// world total, and ShowStars7_N then holds the new count. Example: a first win with
+				// 2 stars adds 2 to the total and turns 0 into 2.
+				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_1"));
+				PlayerPrefs.SetInt ("ShowStars7_1", PlayerPrefs.GetInt ("Assign_Stars_level5"));
 				// Relights the stars by scene object name: "S1" to "S3" for level 1, "S2_1" to
 				// "S2_3" for level 2, and so on. These objects must exist and be active.
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star7_1"); i++) {
@@ -235,8 +234,8 @@ public class Get_Star7 : MonoBehaviour
 		case 2:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level5") > PlayerPrefs.GetInt ("Contained_Star7_2")) {
 				PlayerPrefs.SetInt ("Contained_Star7_2", PlayerPrefs.GetInt ("Assign_Stars_level5"));
-				PlayerPrefs.SetInt ("ShowStars7_2", PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_2"));
-				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("ShowStars7_2"));
+				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_2"));
+				PlayerPrefs.SetInt ("ShowStars7_2", PlayerPrefs.GetInt ("Assign_Stars_level5"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star7_2"); i++) {
 					GameObject.Find ("S2_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -245,8 +244,8 @@ public class Get_Star7 : MonoBehaviour
 		case 3:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level5") > PlayerPrefs.GetInt ("Contained_Star7_3")) {
 				PlayerPrefs.SetInt ("Contained_Star7_3", PlayerPrefs.GetInt ("Assign_Stars_level5"));
-				PlayerPrefs.SetInt ("ShowStars7_3", PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_3"));
-				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("ShowStars7_3"));
+				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_3"));
+				PlayerPrefs.SetInt ("ShowStars7_3", PlayerPrefs.GetInt ("Assign_Stars_level5"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star7_3"); i++) {
 					GameObject.Find ("S3_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -255,8 +254,8 @@ public class Get_Star7 : MonoBehaviour
 		case 4:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level5") > PlayerPrefs.GetInt ("Contained_Star7_4")) {
 				PlayerPrefs.SetInt ("Contained_Star7_4", PlayerPrefs.GetInt ("Assign_Stars_level5"));
-				PlayerPrefs.SetInt ("ShowStars7_4", PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_4"));
-				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("ShowStars7_4"));
+				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_4"));
+				PlayerPrefs.SetInt ("ShowStars7_4", PlayerPrefs.GetInt ("Assign_Stars_level5"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star7_4"); i++) {
 					GameObject.Find ("S4_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}
@@ -265,8 +264,8 @@ public class Get_Star7 : MonoBehaviour
 		case 5:
 			if (PlayerPrefs.GetInt ("Assign_Stars_level5") > PlayerPrefs.GetInt ("Contained_Star7_5")) {
 				PlayerPrefs.SetInt ("Contained_Star7_5", PlayerPrefs.GetInt ("Assign_Stars_level5"));
-				PlayerPrefs.SetInt ("ShowStars7_5", PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_5"));
-				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("ShowStars7_5"));
+				PlayerPrefs.SetInt ("TotalScore_5", PlayerPrefs.GetInt ("TotalScore_5") + PlayerPrefs.GetInt ("Assign_Stars_level5") - PlayerPrefs.GetInt ("ShowStars7_5"));
+				PlayerPrefs.SetInt ("ShowStars7_5", PlayerPrefs.GetInt ("Assign_Stars_level5"));
 				for (int i=1; i<=PlayerPrefs.GetInt("Contained_Star7_5"); i++) {
 					GameObject.Find ("S5_"+i).GetComponent <tk2dSprite> ().SetSprite ("star-1");
 				}

@@ -34,28 +34,28 @@ public class Scene3 : MonoBehaviour
 	void Start () 
 	{
 	
-		// Each shop unlocks from the previous one's total: 10 stars in TotalScore opens Shop1's
-		// lock, TotalScore_2 opens Shop2's, and so on. A key that was never saved reads as 0 and
-		// stays locked.
+		// Each shop unlocks from the previous one's total, as in Select_Shop: 10 stars in
+		// TotalScore opens Shop2 and its lock, Lock1, TotalScore_2 opens Shop3 and Lock2, and so
+		// on. A key that was never saved reads as 0 and stays locked.
 		if(PlayerPrefs.GetInt("TotalScore")>=10)
 		{
-			Shop1.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
-			// Sorting order 0 hides the lock behind the shop sprite; Shop5 has no lock of its own.
+			Shop2.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
+			// Sorting order 0 hides the lock behind the shop sprite; Shop1 has no lock of its own.
 			Lock1.GetComponent<Renderer>().sortingOrder=0;
 		}
 		if(PlayerPrefs.GetInt("TotalScore_2")>=10)
 		{
-			Shop2.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
+			Shop3.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 			Lock2.GetComponent<Renderer>().sortingOrder=0;
 		}
 		if(PlayerPrefs.GetInt("TotalScore_3")>=10)
 		{
-			Shop3.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
+			Shop4.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 			Lock3.GetComponent<Renderer>().sortingOrder=0;
 		}
 		if(PlayerPrefs.GetInt("TotalScore_4")>=10)
 		{
-			Shop4.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
+			Shop5.GetComponent<tk2dSprite>().color=new Color(1,1,1,1);
 			Lock4.GetComponent<Renderer>().sortingOrder=0;
 		}
 		if(PlayerPrefs.GetInt("TotalScore_5")>=10)

@@ -43,6 +43,7 @@ public class JobTests : Play
 		Host.Wait(1);
 		Host.Drag(price + "(Clone)", 3, -0.5f);
 		Assert.Equal(1, Game.Count_Order);
+		Assert.True(Cursor.visible);
 		Assert.Contains("particles: Particle_2", Log);
 	}
 
@@ -71,14 +72,17 @@ public class JobTests : Play
 		Pay();
 		int change = Game.Val1_assign;
 		CountNotes();
+		Assert.True(Cursor.visible);
 		Assert.Equal("return-balance", Get<tk2dSprite>("Text1").spriteName);
 		GiveChange();
+		Assert.True(Cursor.visible);
 		Assert.Equal("Cash Returned = " + change, Get<tk2dTextMesh>("Cash_Returned").text);
 		Assert.Equal("place-receipt", Get<tk2dSprite>("Text1").spriteName);
 		Assert.Contains("sound: Thank_Sound", Log);
 		Host.Wait(1);
 		Assert.Equal(0.3f, GameObject.Find("Voucher").transform.localScale.x, 2);
 		Host.Drag("Voucher", 2, 1);
+		Assert.True(Cursor.visible);
 		Assert.True(GameObject.Find("Voucher").transform.parent == GameObject.Find("Boy").transform);
 	}
 

@@ -166,6 +166,7 @@ public class RuleTests : Play
 	[Theory]
 	[InlineData(15, 2)]
 	[InlineData(5, 1)]
+	[InlineData(70, 3)]
 	public void StarsFollowTheTimeLeft(float left, int stars)
 	{
 		Round(4, 1, left + 1);
@@ -174,16 +175,23 @@ public class RuleTests : Play
 		Assert.Equal(stars, PlayerPrefs.GetInt("Contained_Star"));
 	}
 
-	[Fact]
-	public void OnlyABetterResultIsSavedAndAddedToTheShopTotal()
+	[Theory]
+	[InlineData(4, "Contained_Star", "TotalScore")]
+	[InlineData(5, "Contained_Star_1", "TotalScore_2")]
+	[InlineData(6, "Contained_Star5_11", "TotalScore_3")]
+	[InlineData(7, "Contained_Star6_1", "TotalScore_4")]
+	[InlineData(8, "Contained_Star7_1", "TotalScore_5")]
+	public void OnlyABetterResultIsSavedAndAddedToTheShopTotal(int scene, string best, string total)
 	{
-		Round(4, 1, 6);
-		Assert.Equal(1, PlayerPrefs.GetInt("TotalScore"));
-		Round(4, 1, 46);
-		Assert.Equal(3, PlayerPrefs.GetInt("TotalScore"));
-		Round(4, 1, 16);
-		Assert.Equal(3, PlayerPrefs.GetInt("Contained_Star"));
-		Assert.Equal(3, PlayerPrefs.GetInt("TotalScore"));
+		Round(scene, 1, 6);
+		Assert.Equal(1, PlayerPrefs.GetInt(total));
+		Round(scene, 1, 16);
+		Assert.Equal(2, PlayerPrefs.GetInt(total));
+		Round(scene, 1, 46);
+		Assert.Equal(3, PlayerPrefs.GetInt(total));
+		Round(scene, 1, 16);
+		Assert.Equal(3, PlayerPrefs.GetInt(best));
+		Assert.Equal(3, PlayerPrefs.GetInt(total));
 	}
 
 	[Theory]
@@ -201,7 +209,7 @@ public class RuleTests : Play
 		PlayerPrefs.SetInt(total, 10);
 		Host.Load(3);
 		Host.Wait(0.1f);
-		Assert.Equal(1, Get<tk2dSprite>("Shop" + (shop - 1)).color.g);
+		Assert.Equal(1, Get<tk2dSprite>("Shop" + shop).color.g);
 		Assert.Equal(0, Get<Renderer>("Lock" + (shop - 1)).sortingOrder);
 		Host.Tap("Shop" + shop);
 		Assert.Contains("load: scene " + scene, Log);
