@@ -33,7 +33,7 @@ public class GameManager
     public int Val1_assign;
     public int Val2_assign;
     public int Obj_val;
-    public float Remianning_Time;
+    public float Remaining_Time;
     public bool Stop_Time;
     public Vector3 Old_Pos;
     public bool Click_Level;

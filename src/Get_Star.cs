@@ -131,10 +131,10 @@ public class Get_Star : MonoBehaviour {
 		// Every run writes "Assign_Stars": more than 20 seconds left gives 3 stars, more than 10
 		// gives 2, and anything less gives 1. For example, 45 gives 3 stars, 15 gives 2 and 5
 		// gives 1.
-		if (GameManager.Instance.Remianning_Time > 20) {
+		if (GameManager.Instance.Remaining_Time > 20) {
 			PlayerPrefs.SetInt ("Assign_Stars", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time > 10) {
+		else if (GameManager.Instance.Remaining_Time > 10) {
 			Debug.Log ("Working in 2 stars");
 			PlayerPrefs.SetInt ("Assign_Stars", 2);
 		}

@@ -163,11 +163,11 @@ public class Get_Star2 : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// More than 20 seconds gives 3 stars, more than 10 gives 2 and anything less gives 1, so
 		// every run writes the key.
-		if (GameManager.Instance.Remianning_Time > 20f)
+		if (GameManager.Instance.Remaining_Time > 20f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level2", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time > 10f)
+		else if (GameManager.Instance.Remaining_Time > 10f)
 		{
 			Debug.Log("Working in 2 stars");
 			PlayerPrefs.SetInt("Assign_Stars_level2", 2);

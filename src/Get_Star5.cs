@@ -163,11 +163,11 @@ public class Get_Star5 : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		// Bands are 3 stars above 20, 2 above 10, and 1 for anything less, so every run writes
 		// "Assign_Stars_level3".
-		if (GameManager.Instance.Remianning_Time > 20f)
+		if (GameManager.Instance.Remaining_Time > 20f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level3", 3);
 		}
-		else if (GameManager.Instance.Remianning_Time > 10f)
+		else if (GameManager.Instance.Remaining_Time > 10f)
 		{
 			PlayerPrefs.SetInt("Assign_Stars_level3", 2);
 		}

@@ -145,9 +145,9 @@ public class Get_Star6 : MonoBehaviour {
 	{
 		yield return new WaitForSeconds (1f);
 		// t > 20 gives 3, t > 10 gives 2, any other time gives 1, so every run writes the key.
-		if (GameManager.Instance.Remianning_Time > 20f) {
+		if (GameManager.Instance.Remaining_Time > 20f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 3);
-		} else if (GameManager.Instance.Remianning_Time > 10f) {
+		} else if (GameManager.Instance.Remaining_Time > 10f) {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 2);
 		} else {
 			PlayerPrefs.SetInt ("Assign_Stars_level4", 1);

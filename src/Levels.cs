@@ -23,19 +23,19 @@ public class Levels : MonoBehaviour {
 		switch(val)
 		{
 		case 1: 
-		GameManager.Instance.Remianning_Time=90;
+		GameManager.Instance.Remaining_Time=90;
 		break;
 		case 2: 
-		GameManager.Instance.Remianning_Time=80;
+		GameManager.Instance.Remaining_Time=80;
 		break;
 		case 3: 
-		GameManager.Instance.Remianning_Time=75;
+		GameManager.Instance.Remaining_Time=75;
 		break;
 		case 4: 
-		GameManager.Instance.Remianning_Time=70;
+		GameManager.Instance.Remaining_Time=70;
 		break;
 		case 5: 
-		GameManager.Instance.Remianning_Time=70;
+		GameManager.Instance.Remaining_Time=70;
 		break;
 		}
 		GameManager.Instance.Check_Level = val;

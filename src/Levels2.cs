@@ -18,7 +18,7 @@ public class Levels2 : MonoBehaviour
     }
 
 	/// <summary>
-	/// Values outside 1 to 5 leave Remianning_Time as it was but are still stored as the current
+	/// Values outside 1 to 5 leave Remaining_Time as it was but are still stored as the current
 	/// and saved level.
 	/// </summary>
 	void Click_Level(int val)
@@ -26,23 +26,23 @@ public class Levels2 : MonoBehaviour
 		switch(val)
 		{
 		case 1:
-			GameManager.Instance.Remianning_Time = 90f;
+			GameManager.Instance.Remaining_Time = 90f;
 			break;
 			
 		case 2:
-			GameManager.Instance.Remianning_Time = 80f;
+			GameManager.Instance.Remaining_Time = 80f;
 			break;
 			
 		case 3:
-			GameManager.Instance.Remianning_Time = 75f;
+			GameManager.Instance.Remaining_Time = 75f;
 			break;
 			
 		case 4:
-			GameManager.Instance.Remianning_Time = 70f;
+			GameManager.Instance.Remaining_Time = 70f;
 			break;
 			
 		case 5:
-			GameManager.Instance.Remianning_Time = 70f;
+			GameManager.Instance.Remaining_Time = 70f;
 			break;
 		}
 		

@@ -25,23 +25,23 @@ public class Levels7 : MonoBehaviour
 		switch(val)
 		{
 		case 1:
-			GameManager.Instance.Remianning_Time = 90f;
+			GameManager.Instance.Remaining_Time = 90f;
 			break;
 			
 		case 2:
-			GameManager.Instance.Remianning_Time = 80f;
+			GameManager.Instance.Remaining_Time = 80f;
 			break;
 			
 		case 3:
-			GameManager.Instance.Remianning_Time = 75f;
+			GameManager.Instance.Remaining_Time = 75f;
 			break;
 			
 		case 4:
-			GameManager.Instance.Remianning_Time = 70f;
+			GameManager.Instance.Remaining_Time = 70f;
 			break;
 			
 		case 5:
-			GameManager.Instance.Remianning_Time = 70f;
+			GameManager.Instance.Remaining_Time = 70f;
 			break;
 		}
 		

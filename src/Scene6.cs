@@ -50,7 +50,7 @@ public class Scene6 : MonoBehaviour
 		GameManager.Instance.Count_Press=0;
 		GameManager.Instance.Total_Amount=0;
 		// This is the round length in seconds. Update counts it down with Time.deltaTime.
-		GameManager.Instance.Remianning_Time=90;
+		GameManager.Instance.Remaining_Time=90;
 		GameManager.Instance.Returned_Amount2=0;
 		MyNum1.text=string.Empty;
 		MyNum2.text=string.Empty;
@@ -556,7 +556,7 @@ public class Scene6 : MonoBehaviour
 			if(GameManager.Instance.Count_Order==3)
 			{
 				// If time has already run out, the payment step is never offered.
-				if(GameManager.Instance.Remianning_Time>0)
+				if(GameManager.Instance.Remaining_Time>0)
 				{
 					GameManager.Instance.Returned_Amount=0;
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -577,7 +577,7 @@ public class Scene6 : MonoBehaviour
 			}
 			if(GameManager.Instance.Count_Order==4)
 			{
-				if(GameManager.Instance.Remianning_Time>0)
+				if(GameManager.Instance.Remaining_Time>0)
 				{
 					GameManager.Instance.Returned_Amount=0;
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -598,7 +598,7 @@ public class Scene6 : MonoBehaviour
 			}
 			if(GameManager.Instance.Count_Order==5)
 			{
-				if(GameManager.Instance.Remianning_Time>0)
+				if(GameManager.Instance.Remaining_Time>0)
 				{
 					GameManager.Instance.Returned_Amount=0;
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -619,7 +619,7 @@ public class Scene6 : MonoBehaviour
 			}
 			if(GameManager.Instance.Count_Order==6)
 			{
-				if(GameManager.Instance.Remianning_Time>0)
+				if(GameManager.Instance.Remaining_Time>0)
 				{
 					GameManager.Instance.Returned_Amount=0;
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -640,7 +640,7 @@ public class Scene6 : MonoBehaviour
 			}
 			if(GameManager.Instance.Count_Order==7)
 			{
-				if(GameManager.Instance.Remianning_Time>0)
+				if(GameManager.Instance.Remaining_Time>0)
 				{
 					GameManager.Instance.Returned_Amount=0;
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
@@ -657,12 +657,12 @@ public class Scene6 : MonoBehaviour
 
 		// The timer runs only while Stop_Time is false. The display truncates toward zero, so 12.9
 		// seconds shows as "Time: 12".
-		if(GameManager.Instance.Remianning_Time>0 && !GameManager.Instance.Stop_Time)
+		if(GameManager.Instance.Remaining_Time>0 && !GameManager.Instance.Stop_Time)
 		{
-			GameManager.Instance.Remianning_Time-=Time.deltaTime;
-			Timer.text="Time: "+(int)GameManager.Instance.Remianning_Time;
+			GameManager.Instance.Remaining_Time-=Time.deltaTime;
+			Timer.text="Time: "+(int)GameManager.Instance.Remaining_Time;
 		}
-		else if(GameManager.Instance.Remianning_Time<=0 && !GameManager.Instance.Stop_Time)
+		else if(GameManager.Instance.Remaining_Time<=0 && !GameManager.Instance.Stop_Time)
 		{
 			iTween.MoveTo(Level_Failed,iTween.Hash("x",0f,"y",0.32f,"time",0.5f ,"easetype", iTween.EaseType.easeInOutBounce));
 			Indicator.GetComponent<Renderer>().sortingOrder=0;
@@ -675,7 +675,7 @@ public class Scene6 : MonoBehaviour
 		}
 		// The finishing block needs Call_Next and Customer_Bill to be cleared elsewhere. Setting
 		// both back to true inside it ensures stars, the exit animation and the ad fire only once.
-		if(GameManager.Instance.Val1_assign==0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remianning_Time>0 && !GameManager.Instance.Customer_Bill)
+		if(GameManager.Instance.Val1_assign==0 && !GameManager.Instance.Call_Next && GameManager.Instance.Remaining_Time>0 && !GameManager.Instance.Customer_Bill)
 		{
 			GameObject.Find("Particle_3").GetComponent<ParticleSystem>().Play();
 			if(GameObject.Find("Scene6"))

@@ -27,7 +27,7 @@ public class JobTests : Play
 		Host.Wait(1);
 		Assert.Equal(3, Game.Check_Level);
 		Assert.Equal(3, PlayerPrefs.GetInt("Level"));
-		Assert.InRange(Game.Remianning_Time, 73, 75);
+		Assert.InRange(Game.Remaining_Time, 73, 75);
 		Assert.Equal(6.14f, Y("Leve_Bg"), 2);
 	}
 

@@ -107,7 +107,7 @@ public abstract class Play
 		Pay();
 		CountNotes();
 		GiveChange();
-		Host.Wait(Game.Remianning_Time - left);
+		Host.Wait(Game.Remaining_Time - left);
 		Host.Drag("Voucher", 2, 1);
 		Host.Wait(5);
 	}

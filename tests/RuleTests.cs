@@ -145,9 +145,9 @@ public class RuleTests : Play
 		Host.Wait(91);
 		Assert.Equal(0.32f, Y("Level_Failed"), 2);
 		Assert.Equal("Time: 0", Get<tk2dTextMesh>("Timer").text);
-		float left = Game.Remianning_Time;
+		float left = Game.Remaining_Time;
 		Host.Wait(2);
-		Assert.Equal(left, Game.Remianning_Time);
+		Assert.Equal(left, Game.Remaining_Time);
 		Assert.True(Game.Stop_Time);
 		Host.Tap("Failed_Home");
 		Host.Wait(0.5f);
