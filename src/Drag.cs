@@ -125,9 +125,9 @@ public class Drag : MonoBehaviour
                                     GameObject.Find("Indicator4").transform.transform.position = new Vector2(2.5323f, -1.5477f);
                                     iTween.MoveTo(GameObject.Find("Indicator4"), iTween.Hash("x", 1.8994f, "y", 0.6543f, "time", 0.7f, "easetype", iTween.EaseType.linear, "looptype", "loop"));
 
-                                    // Clearing Put_in_Couter opens the change-coin drop zone
+                                    // Clearing Put_in_Counter opens the change-coin drop zone
                                     // below.
-                                    GameManager.Instance.Put_in_Couter = false;
+                                    GameManager.Instance.Put_in_Counter = false;
                                 }
                                 // Destroy takes effect at frame end, so the sound and the tween
                                 // started above still run this frame. OnMouseUp never runs for a
@@ -156,7 +156,7 @@ public class Drag : MonoBehaviour
                         {
                             // Returned_Amount keeps the last coin value; it is overwritten, not
                             // summed, on each drop.
-                            if (GameManager.Instance.Put_in_Couter == false)
+                            if (GameManager.Instance.Put_in_Counter == false)
                             {
                                 if (gameObject.transform.tag == "5rupee")
                                 {

@@ -17,7 +17,7 @@ public class GameManager
 
     public bool Calculate_Total;
     public bool Call_Next;
-    public bool Put_in_Couter;
+    public bool Put_in_Counter;
     public int Count_Press;
     public int PressPlus;
     public bool Press_Val;

@@ -40,7 +40,7 @@ public class Scene6 : MonoBehaviour
 		GameManager.Instance.Enter_amount=true;
 		GameManager.Instance.Enter_amount2=true;
 		GameManager.Instance.Call_Next = true;
-		GameManager.Instance.Put_in_Couter=true;
+		GameManager.Instance.Put_in_Counter=true;
 		GameManager.Instance.Press_Val=true;
 		GameManager.Instance.Calculate_Total=true;
 		GameManager.Instance.Stop_Time=true;

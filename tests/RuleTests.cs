@@ -92,10 +92,10 @@ public class RuleTests : Play
 		Host.Wait(1);
 		Host.Drag("Cash100", 3, -1);
 		Assert.Equal(100, Game.Total_Amount);
-		Assert.True(Game.Put_in_Couter);
+		Assert.True(Game.Put_in_Counter);
 		Assert.NotEqual("return-balance", Get<tk2dSprite>("Text1").spriteName);
 		Host.Drag("1Cash100", 3, -1);
-		Assert.False(Game.Put_in_Couter);
+		Assert.False(Game.Put_in_Counter);
 		Assert.Equal("return-balance", Get<tk2dSprite>("Text1").spriteName);
 	}
 
