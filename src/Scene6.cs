@@ -463,7 +463,7 @@ public class Scene6 : MonoBehaviour
 		}
 	}
 
-	IEnumerator Recieve_Cash()
+	IEnumerator Receive_Cash()
 	{
 		yield return new WaitForSeconds(.3f);
 		Text2.GetComponent<tk2dSprite>().SetSprite("text");
@@ -562,7 +562,7 @@ public class Scene6 : MonoBehaviour
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 					GameObject.Find("PL").GetComponent<tk2dButton>().enabled=false;
 					Boy.GetComponent<tk2dButton>().enabled=true; 
-					StartCoroutine("Recieve_Cash");
+					StartCoroutine("Receive_Cash");
 					GameManager.Instance.Count_Order=4;
 				}
 			}
@@ -583,7 +583,7 @@ public class Scene6 : MonoBehaviour
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 					GameObject.Find("PL").GetComponent<tk2dButton>().enabled=false;
 					Boy.GetComponent<tk2dButton>().enabled=true; 
-					StartCoroutine("Recieve_Cash");
+					StartCoroutine("Receive_Cash");
 					GameManager.Instance.Count_Order=5;
 				}
 			}
@@ -604,7 +604,7 @@ public class Scene6 : MonoBehaviour
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 					GameObject.Find("PL").GetComponent<tk2dButton>().enabled=false;
 					Boy.GetComponent<tk2dButton>().enabled=true; 
-					StartCoroutine("Recieve_Cash");
+					StartCoroutine("Receive_Cash");
 					GameManager.Instance.Count_Order=6;
 				}
 			}
@@ -625,7 +625,7 @@ public class Scene6 : MonoBehaviour
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 					GameObject.Find("PL").GetComponent<tk2dButton>().enabled=false;
 					Boy.GetComponent<tk2dButton>().enabled=true; 
-					StartCoroutine("Recieve_Cash");
+					StartCoroutine("Receive_Cash");
 					GameManager.Instance.Count_Order=7;
 				}
 			}
@@ -646,7 +646,7 @@ public class Scene6 : MonoBehaviour
 					iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",5.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 					GameObject.Find("PL").GetComponent<tk2dButton>().enabled=false;
 					Boy.GetComponent<tk2dButton>().enabled=true; 
-					StartCoroutine("Recieve_Cash");
+					StartCoroutine("Receive_Cash");
 					GameManager.Instance.Count_Order=8;
 				}
 			}
