@@ -237,9 +237,9 @@ public class Get_Star2 : MonoBehaviour
 				PlayerPrefs.SetInt("ShowStars1_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				// Menu stars are found by object name, so every name from 1 up to the new count
 				// must exist in the scene, or GetComponent runs on null.
-				for (int k = 1; k <= PlayerPrefs.GetInt("Contained_Star_1"); k++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star_1"); i++)
 				{
-					GameObject.Find("S" + k).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 				Debug.Log("Total ascore is = " + PlayerPrefs.GetInt("TotalScore_2"));
 			}
@@ -250,9 +250,9 @@ public class Get_Star2 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star2_2", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars2_2"));
 				PlayerPrefs.SetInt("ShowStars2_2", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				for (int l = 1; l <= PlayerPrefs.GetInt("Contained_Star2_2"); l++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star2_2"); i++)
 				{
-					GameObject.Find("S22_" + l).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S22_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
@@ -262,9 +262,9 @@ public class Get_Star2 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star3_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars3_3"));
 				PlayerPrefs.SetInt("ShowStars3_3", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				for (int m = 1; m <= PlayerPrefs.GetInt("Contained_Star3_1"); m++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star3_1"); i++)
 				{
-					GameObject.Find("S32_" + m).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S32_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
@@ -286,9 +286,9 @@ public class Get_Star2 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star5_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
 				PlayerPrefs.SetInt("TotalScore_2", PlayerPrefs.GetInt("TotalScore_2") + PlayerPrefs.GetInt("Assign_Stars_level2") - PlayerPrefs.GetInt("ShowStars5_1"));
 				PlayerPrefs.SetInt("ShowStars5_1", PlayerPrefs.GetInt("Assign_Stars_level2"));
-				for (int j = 1; j <= PlayerPrefs.GetInt("Contained_Star5_1"); j++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_1"); i++)
 				{
-					GameObject.Find("S52_" + j).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S52_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;

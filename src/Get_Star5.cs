@@ -232,9 +232,9 @@ public class Get_Star5 : MonoBehaviour
 				PlayerPrefs.SetInt("ShowStars5_11", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				// Level 1 icons are named S1, S2, S3, with no level prefix. The other cases use
 				// "S2_", "S3_" and so on. A missing name throws when GetComponent is called.
-				for (int k = 1; k <= PlayerPrefs.GetInt("Contained_Star5_11"); k++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_11"); i++)
 				{
-					GameObject.Find("S" + k).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
@@ -244,9 +244,9 @@ public class Get_Star5 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star5_2", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_2"));
 				PlayerPrefs.SetInt("ShowStars5_2", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				for (int l = 1; l <= PlayerPrefs.GetInt("Contained_Star5_2"); l++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_2"); i++)
 				{
-					GameObject.Find("S2_" + l).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S2_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
@@ -256,9 +256,9 @@ public class Get_Star5 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star5_3", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_3"));
 				PlayerPrefs.SetInt("ShowStars5_3", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				for (int m = 1; m <= PlayerPrefs.GetInt("Contained_Star5_3"); m++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_3"); i++)
 				{
-					GameObject.Find("S3_" + m).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S3_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
@@ -280,9 +280,9 @@ public class Get_Star5 : MonoBehaviour
 				PlayerPrefs.SetInt("Contained_Star5_5", PlayerPrefs.GetInt("Assign_Stars_level3"));
 				PlayerPrefs.SetInt("TotalScore_3", PlayerPrefs.GetInt("TotalScore_3") + PlayerPrefs.GetInt("Assign_Stars_level3") - PlayerPrefs.GetInt("ShowStars5_5"));
 				PlayerPrefs.SetInt("ShowStars5_5", PlayerPrefs.GetInt("Assign_Stars_level3"));
-				for (int j = 1; j <= PlayerPrefs.GetInt("Contained_Star5_5"); j++)
+				for (int i = 1; i <= PlayerPrefs.GetInt("Contained_Star5_5"); i++)
 				{
-					GameObject.Find("S5_" + j).GetComponent<tk2dSprite>().SetSprite("star-1");
+					GameObject.Find("S5_" + i).GetComponent<tk2dSprite>().SetSprite("star-1");
 				}
 			}
 			break;
