@@ -122,7 +122,7 @@ public class Drag : MonoBehaviour
                                     GameObject.Find("Text1").GetComponent<tk2dSprite>().SetSprite("return-balance");
                                     iTween.MoveTo(GameObject.Find("Indicator2"), iTween.Hash("x", 6.2377f, "time", 0.8f, "easetype", iTween.EaseType.linear));
                                     GameObject.Find("Indicator4").GetComponent<Renderer>().sortingOrder = 20;
-                                    GameObject.Find("Indicator4").transform.transform.position = new Vector2(2.5323f, -1.5477f);
+                                    GameObject.Find("Indicator4").transform.position = new Vector2(2.5323f, -1.5477f);
                                     iTween.MoveTo(GameObject.Find("Indicator4"), iTween.Hash("x", 1.8994f, "y", 0.6543f, "time", 0.7f, "easetype", iTween.EaseType.linear, "looptype", "loop"));
 
                                     // Clearing Put_in_Counter opens the change-coin drop zone

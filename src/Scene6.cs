@@ -367,7 +367,6 @@ public class Scene6 : MonoBehaviour
 		Wallet.GetComponent<Renderer>().sortingOrder=4;
 		iTween.MoveTo(Text2,iTween.Hash("x",-.3995759f,"y",6.19334f,"time",0.3f,"easetype",iTween.EaseType.linear));
 		Boy.GetComponent<tk2dButton>().enabled=false; 
-		Boy.GetComponent<tk2dButton>().enabled=false; 
 		GameObject.Find("Min").GetComponent<tk2dButton>().enabled=true;
 		GameObject.Find("Cus_Sound").GetComponent<AudioSource>().Play();
 		// Started by name, so it can be stopped by the same string.
@@ -713,7 +712,6 @@ public class Scene6 : MonoBehaviour
 
 
 			Indicator.GetComponent<Renderer>().sortingOrder=0;
-			GameManager.Instance.Customer_Bill=true;
 			// Showads flips on every completion, so the two ad networks alternate: AdMob first,
 			// then Chartboost.
 			if(!GameManager.Instance.Showads)
